@@ -1,5 +1,8 @@
+using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
+using System.Security.Cryptography;
 
 public class admin
 {
@@ -100,6 +103,25 @@ public class DAL
         cn = new SqlConnection(@"Data Source=(LocalDB)\v11.0;AttachDbFilename='C:\Users\admin\Desktop\E-Healthcare Advisor(Dev One, Dev Two)\App_Data\Healthcare.mdf';Integrated Security=True");
     }
 
+    // Passwords are kept as "salt:hash", PBKDF2-SHA256 with a random salt per account.
+    static string HashPassword(string password)
+    {
+        byte[] salt = RandomNumberGenerator.GetBytes(16);
+        byte[] hash = Rfc2898DeriveBytes.Pbkdf2(password, salt, 600000, HashAlgorithmName.SHA256, 32);
+        return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(hash);
+    }
+
+    static bool VerifyPassword(string password, object stored)
+    {
+        string[] parts = stored.ToString().Split(':');
+        if (parts.Length != 2)
+        {
+            return false;
+        }
+        byte[] hash = Rfc2898DeriveBytes.Pbkdf2(password, Convert.FromBase64String(parts[0]), 600000, HashAlgorithmName.SHA256, 32);
+        return CryptographicOperations.FixedTimeEquals(hash, Convert.FromBase64String(parts[1]));
+    }
+
     public DataTable doct_ques(string category)
     {
         da = new SqlDataAdapter("SELECT [Que_id], [Category], [Question], [Wnt_prscrptn], [Checkbox], [Wnt_DietRcmnd] FROM [Question_info] where Category=@ca", cn);
@@ -132,7 +154,7 @@ public class DAL
         cmd.Parameters.AddWithValue("@pdob", b.DOB);
         cmd.Parameters.AddWithValue("@pemail", b.email);
         cmd.Parameters.AddWithValue("@pusernm", b.username);
-        cmd.Parameters.AddWithValue("@ppwd", b.password);
+        cmd.Parameters.AddWithValue("@ppwd", HashPassword(b.password));
         cmd.Parameters.AddWithValue("@role", b.role);     
         cn.Open();
         cmd.ExecuteNonQuery();
@@ -155,7 +177,7 @@ public class DAL
         cmd.Parameters.AddWithValue("@sdob", b1.DOB);
         cmd.Parameters.AddWithValue("@semail", b1.email);
         cmd.Parameters.AddWithValue("@susernm", b1.username);
-        cmd.Parameters.AddWithValue("@spwd", b1.password);
+        cmd.Parameters.AddWithValue("@spwd", HashPassword(b1.password));
         cmd.Parameters.AddWithValue("@role", b1.role);
         cn.Open();
         cmd.ExecuteNonQuery();
@@ -205,13 +227,12 @@ public class DAL
 
     public bool PatientLogin(PatientBAL b)
     {
-        da = new SqlDataAdapter("select * from Patient_info where P_username=@un and P_pswrd=@pwd ", cn);
+        da = new SqlDataAdapter("select * from Patient_info where P_username=@un ", cn);
         da.SelectCommand.Parameters.AddWithValue("@un", b.username);
-        da.SelectCommand.Parameters.AddWithValue("@pwd", b.password);
         da.SelectCommand.Parameters.AddWithValue("@role", b.role);
         dt = new DataTable();
         da.Fill(dt);
-        if (dt.Rows.Count == 1)
+        if (dt.Rows.Cast<DataRow>().Count(r => VerifyPassword(b.password, r["P_pswrd"])) == 1)
         {
             return true;
         }
@@ -235,13 +256,12 @@ public class DAL
 
     public bool DoctorLogin(DoctorBAL b)
     {
-        da = new SqlDataAdapter("select * from Specialist_info where S_usrid=@uid and S_pswrd=@pswrd", cn);
+        da = new SqlDataAdapter("select * from Specialist_info where S_usrid=@uid", cn);
         da.SelectCommand.Parameters.AddWithValue("@uid", b.username);
-        da.SelectCommand.Parameters.AddWithValue("@pswrd", b.password);
         da.SelectCommand.Parameters.AddWithValue("@role", b.role);
         dt = new DataTable();
         da.Fill(dt);
-        if (dt.Rows.Count == 1)
+        if (dt.Rows.Cast<DataRow>().Count(r => VerifyPassword(b.password, r["S_pswrd"])) == 1)
         {
             return true;
         }

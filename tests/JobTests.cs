@@ -26,7 +26,7 @@ public class JobTests
         var row = Select("select * from Patient_info where P_username=@v", id).Rows.Cast<DataRow>().Single();
         Assert.Equal("Ravi", row["P_fname"]);
         Assert.Equal("r@x.in", row["P_email"]);
-        Assert.Equal("pw", row["P_pswrd"]);
+        Assert.NotEqual("pw", row["P_pswrd"]);
     }
 
     [Fact]
@@ -46,6 +46,7 @@ public class JobTests
         Assert.Equal("Asha", row["S_fname"]);
         Assert.Equal("Cardiology", row["S_spclty"]);
         Assert.Equal("5", row["S_xprnce"]);
+        Assert.NotEqual("pw", row["S_pswrd"]);
     }
 
     [Fact]
