@@ -136,8 +136,7 @@ public class DAL
         da.SelectCommand.Parameters.AddWithValue("@un", username);
         dt = new DataTable();
         da.Fill(dt);
-        string cat = dt.Rows[0]["S_spclty"].ToString();
-        return cat;
+        return dt.Rows[0]["S_spclty"].ToString();
     }
 
     public void PatientRegister(PatientBAL b)
