@@ -104,10 +104,12 @@ public class DAL
     }
 
     // Passwords are kept as "salt:hash", PBKDF2-SHA256 with a random salt per account.
+    const int SaltSize = 16, HashSize = 32, Iterations = 600000;
+
     static string HashPassword(string password)
     {
-        byte[] salt = RandomNumberGenerator.GetBytes(16);
-        byte[] hash = Rfc2898DeriveBytes.Pbkdf2(password, salt, 600000, HashAlgorithmName.SHA256, 32);
+        byte[] salt = RandomNumberGenerator.GetBytes(SaltSize);
+        byte[] hash = Rfc2898DeriveBytes.Pbkdf2(password, salt, Iterations, HashAlgorithmName.SHA256, HashSize);
         return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(hash);
     }
 
@@ -118,7 +120,7 @@ public class DAL
         {
             return false;
         }
-        byte[] hash = Rfc2898DeriveBytes.Pbkdf2(password, Convert.FromBase64String(parts[0]), 600000, HashAlgorithmName.SHA256, 32);
+        byte[] hash = Rfc2898DeriveBytes.Pbkdf2(password, Convert.FromBase64String(parts[0]), Iterations, HashAlgorithmName.SHA256, HashSize);
         return CryptographicOperations.FixedTimeEquals(hash, Convert.FromBase64String(parts[1]));
     }
 
